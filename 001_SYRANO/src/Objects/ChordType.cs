@@ -1,0 +1,12 @@
+namespace SYRANO.Objects
+{
+    public enum ChordType
+    {
+        note,
+        third,
+        fifth,
+        triad,
+        ascendingArpeggio,
+        descendingArpeggio
+    }
+}
