@@ -7,9 +7,9 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
-using SYRANO.Configuration.Delegates;
+using static SYRANO.Configuration.Delegates;
 using SYRANO.Configuration;
-using TheoryLibrary.Enums;
+using static TheoryLibrary.Enums;
 
 namespace SYRANO.Controls
 {
@@ -164,32 +164,32 @@ namespace SYRANO.Controls
             // Rebuilds the map, replacing any dictionary made in the constructor; every key's
             // label must be listed here, since SetCurrentValue indexes it directly.
             labels_ = new Dictionary<Keys, Label>();
-            labels_.Add(Keys.CMaj, labelCMaj);
-            labels_.Add(Keys.GMaj, labelGMaj);
-            labels_.Add(Keys.DMaj, labelDMaj);
-            labels_.Add(Keys.AMaj, labelAMaj);
-            labels_.Add(Keys.EMaj, labelEMaj);
-            labels_.Add(Keys.BMaj, labelBMaj);
-            labels_.Add(Keys.GbMaj, labelGFlatMaj);
-            labels_.Add(Keys.DbMaj, labelDFlatMaj);
-            labels_.Add(Keys.AbMaj, labelAFlatMaj);
-            labels_.Add(Keys.EbMaj, labelEFlatMaj);
-            labels_.Add(Keys.BbMaj, labelBFlatMaj);
-            labels_.Add(Keys.FMaj, labelFMaj);
-            labels_.Add(Keys.AMin, labelAMin);
-            labels_.Add(Keys.DMin, labelDMin);
-            labels_.Add(Keys.GMin, labelGMin);
-            labels_.Add(Keys.FMin, labelFMin);
-            labels_.Add(Keys.CMin, labelCMin);
-            labels_.Add(Keys.BbMin, labelBFlatMin);
+            labels_.Add(Keys.C, labelCMaj);
+            labels_.Add(Keys.G, labelGMaj);
+            labels_.Add(Keys.D, labelDMaj);
+            labels_.Add(Keys.A, labelAMaj);
+            labels_.Add(Keys.E, labelEMaj);
+            labels_.Add(Keys.B, labelBMaj);
+            labels_.Add(Keys.G_FLAT, labelGFlatMaj);
+            labels_.Add(Keys.D_FLAT, labelDFlatMaj);
+            labels_.Add(Keys.A_FLAT, labelAFlatMaj);
+            labels_.Add(Keys.E_FLAT, labelEFlatMaj);
+            labels_.Add(Keys.B_FLAT, labelBFlatMaj);
+            labels_.Add(Keys.F, labelFMaj);
+            labels_.Add(Keys.a, labelAMin);
+            labels_.Add(Keys.d, labelDMin);
+            labels_.Add(Keys.g, labelGMin);
+            labels_.Add(Keys.f, labelFMin);
+            labels_.Add(Keys.c, labelCMin);
+            labels_.Add(Keys.b_FLAT, labelBFlatMin);
             // The minor labels with sharp names map to the flat-named keys, so "D#m" reports
-            // Keys.EbMin.
-            labels_.Add(Keys.EbMin, labelDSharpMin);
-            labels_.Add(Keys.AbMin, labelGSharpMin);
-            labels_.Add(Keys.DbMin, labelCSharpMin);
-            labels_.Add(Keys.GbMin, labelFSharpMin);
-            labels_.Add(Keys.BMin, labelBMin);
-            labels_.Add(Keys.EMin, labelEMin);
+            // Keys.e_FLAT.
+            labels_.Add(Keys.e_FLAT, labelDSharpMin);
+            labels_.Add(Keys.g_SHARP, labelGSharpMin);
+            labels_.Add(Keys.c_SHARP, labelCSharpMin);
+            labels_.Add(Keys.f_SHARP, labelFSharpMin);
+            labels_.Add(Keys.b, labelBMin);
+            labels_.Add(Keys.e, labelEMin);
         }
     }
 }

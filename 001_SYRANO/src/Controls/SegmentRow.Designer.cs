@@ -479,12 +479,14 @@ namespace SYRANO.Controls
             this.copyRhythmItem.Name = "copyRhythmItem";
             this.copyRhythmItem.Size = new System.Drawing.Size(143, 22);
             this.copyRhythmItem.Text = "Copy Rhythm";
+            this.copyRhythmItem.Click += new System.EventHandler(this.copyItem_Click);
             // 
             // copyNotesItem
             // 
             this.copyNotesItem.Name = "copyNotesItem";
             this.copyNotesItem.Size = new System.Drawing.Size(143, 22);
             this.copyNotesItem.Text = "Copy Notes";
+            this.copyNotesItem.Click += new System.EventHandler(this.copyItem_Click);
             // 
             // toolStripSeparator1
             // 
@@ -496,12 +498,14 @@ namespace SYRANO.Controls
             this.pasteRhythmItem.Name = "pasteRhythmItem";
             this.pasteRhythmItem.Size = new System.Drawing.Size(143, 22);
             this.pasteRhythmItem.Text = "Paste Rhythm";
+            this.pasteRhythmItem.Click += new System.EventHandler(this.pasteRhythmItem_Click);
             // 
             // pasteNotesItem
             // 
             this.pasteNotesItem.Name = "pasteNotesItem";
             this.pasteNotesItem.Size = new System.Drawing.Size(143, 22);
             this.pasteNotesItem.Text = "Paste Notes";
+            this.pasteNotesItem.Click += new System.EventHandler(this.pasteNotesItem_Click);
             // 
             // groupPolyphony
             // 
@@ -752,6 +756,7 @@ namespace SYRANO.Controls
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.Controls.Add(this.tableLayoutMain);
             this.Controls.Add(this.textKeyListener);
+            this.ContextMenuStrip = this.SegmentMenu;
             this.DoubleBuffered = true;
             this.Margin = new System.Windows.Forms.Padding(1);
             this.Name = "SegmentRow";

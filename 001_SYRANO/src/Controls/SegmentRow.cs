@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SYRANO.Configuration.Delegates;
+using static SYRANO.Configuration.Delegates;
 using SYRANO.Objects;
 using SYRANO.Views;
 
@@ -374,6 +374,22 @@ namespace SYRANO.Controls
         private void kryptonColorButton1_MouseUp(object sender, MouseEventArgs e)
         {
             RaiseSelectionEvent();
+        }
+
+        private void copyItem_Click(object sender, EventArgs e)
+        {
+            if (SegmentCopy != null) SegmentCopy();
+        }
+
+        private void pasteNotesItem_Click(object sender, EventArgs e)
+        {
+            if (SegmentPaste != null) SegmentPaste();
+        }
+
+        private void pasteRhythmItem_Click(object sender, EventArgs e)
+        {
+            if (MainViewHelper.Instance.CopiedController != null)
+                controller_.InitializePhrase(MainViewHelper.Instance.CopiedController);
         }
 
         private void imageButtonPlay_MouseUp(object sender, MouseEventArgs e)

@@ -7,7 +7,7 @@ using System.Windows.Forms.VisualStyles;
 
 using System.Xml.Serialization;
 using TheoryLibrary;
-using TheoryLibrary.Enums;
+using static TheoryLibrary.Enums;
 using TheoryLibrary.MTKWrapper;
 
 using SYRANO.Configuration;
@@ -92,6 +92,16 @@ namespace SYRANO.Objects
             // export the midi file
             player_.ExportMIDI(filePath, program_, BPM_);
         }
+
+        /// <summary>
+        /// The segment last copied or cut, which a paste starts from.
+        /// </summary>
+        public SegmentController CopiedController
+        {
+            get { return copiedController_; }
+            set { copiedController_ = value; }
+        }
+        private SegmentController copiedController_ = null;
 
         public PhrasePlayer Player
         {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using TheoryLibrary;
-using TheoryLibrary.Enums;
+using static TheoryLibrary.Enums;
 using TheoryLibrary.MTKWrapper;
 
 namespace SYRANO.Objects
@@ -13,8 +13,8 @@ namespace SYRANO.Objects
     {
         #region Constants
 
-        private static readonly Duration triadThreshold_ = Duration.Half;
-        private static readonly Duration diadThreshold_ = Duration.Quarter;
+        private static readonly Duration triadThreshold_ = Duration.half;
+        private static readonly Duration diadThreshold_ = Duration.quarter;
         
         private const double arpeggioProbability_ = 0.2;
 
@@ -215,7 +215,7 @@ namespace SYRANO.Objects
                 {
                     // If it is too long for arpeggio, make it something else
                     if((chordTypes_[i] == ChordType.ascendingArpeggio || chordTypes_[i] == ChordType.descendingArpeggio)
-                        && newDurations[i] < Duration.Quarter)
+                        && newDurations[i] < Duration.quarter)
                     {
                         chordType = GetChordType(newDurations[i], parameters_);
                     }
@@ -240,15 +240,15 @@ namespace SYRANO.Objects
                 }
                 else if (i == 0 && parameters_.FirstTriad.HasValue)
                 {
-                    inversion = Inversion.Root;
+                    inversion = Inversion.first;
                 }
                 else if (i == newDurations.Length - 1 && parameters_.LastTriad.HasValue)
                 {
-                    inversion = Inversion.Root;
+                    inversion = Inversion.first;
                 }
                 else if(!parameters_.RandomInversions || chordType == ChordType.note)
                 {
-                    inversion = Inversion.Root;
+                    inversion = Inversion.first;
                 }
                 else
                 {
@@ -315,7 +315,7 @@ namespace SYRANO.Objects
             ChordType newChordType = ChordType.note;
 
             if(parameters.RandomPolyphony &&            // Allow arpeggios
-                duration >= Duration.Quarter &&         // Must be quarter note or longer
+                duration >= Duration.quarter &&         // Must be quarter note or longer
                 !parameters.PreserveRhythm &&           // Will screw the rhythm
                 RandomGenerator.GetRandomBool(arpeggioProbability_))
             {

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using SYRANO.Configuration.Delegates;
+using static SYRANO.Configuration.Delegates;
 
 namespace SYRANO.Objects
 {

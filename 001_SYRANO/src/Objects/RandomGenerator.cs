@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using TheoryLibrary;
-using TheoryLibrary.Enums;
+using static TheoryLibrary.Enums;
 
 namespace SYRANO.Objects
 {
@@ -15,8 +15,8 @@ namespace SYRANO.Objects
         /// </summary>
         public static Degree GetRandomDegree()
         {
-            int icompare = (int)Degree.I;
-            int vcompare = (int)Degree.VII;
+            int icompare = (int)Degree.tonic;
+            int vcompare = (int)Degree.subtonic;
 
             int rand = random_.Next(icompare, vcompare+1);
             return (Degree)Enum.ToObject(typeof(Degree), rand);
@@ -167,8 +167,8 @@ namespace SYRANO.Objects
         /// </summary>
         public static Inversion GetRandomInversion()
         {
-            int icompare = (int)Inversion.Normal;
-            int vcompare = (int)Inversion.Second;
+            int icompare = (int)Inversion.first;
+            int vcompare = (int)Inversion.third;
 
             int rand = random_.Next(icompare, vcompare + 1);
             return (Inversion)Enum.ToObject(typeof(Inversion), rand);

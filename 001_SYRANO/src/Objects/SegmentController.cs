@@ -39,8 +39,8 @@ namespace SYRANO.Objects
 
         public SegmentController()
         {
-            minDuration_ = Enums.GetEnumDescription(Enums.Duration.Sixteenth);
-            maxDuration_ = Enums.GetEnumDescription(Enums.Duration.Whole);
+            minDuration_ = Enums.GetEnumDescription(Enums.Duration.sixteenth);
+            maxDuration_ = Enums.GetEnumDescription(Enums.Duration.whole);
             minOctave_ = DEFAULT_OCTAVE;
             maxOctave_ = DEFAULT_OCTAVE;
             beats_ = DEFAULT_BEATS;

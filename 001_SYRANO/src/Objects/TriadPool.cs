@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization;
-using TheoryLibrary.Exceptions;
 
 namespace SYRANO.Objects
 {
@@ -117,8 +116,7 @@ namespace SYRANO.Objects
             {
                 if (PoolManager.Instance.Contains(poolName))
                 {
-                    System.Windows.MessageBox.Show("Please specify a unique pool name.", "Pool name already exists",
-                        MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    ShowDuplicateNameMessage();
                     return returnValue;
                 }
 
@@ -155,6 +153,13 @@ namespace SYRANO.Objects
             PoolManager.Instance.Reload(name_);
 
             return returnValue;
+        }
+
+        // Mono has no WPF and cannot compile a method that names it, so Save keeps it out.
+        private static void ShowDuplicateNameMessage()
+        {
+            System.Windows.MessageBox.Show("Please specify a unique pool name.", "Pool name already exists",
+                MessageBoxButton.OK, MessageBoxImage.Asterisk);
         }
 
         public void Delete()

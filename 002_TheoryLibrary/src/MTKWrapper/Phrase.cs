@@ -160,9 +160,11 @@ namespace TheoryLibrary.MTKWrapper {
             // This starting value is always overwritten by the branch below.
             Enums.Duration arpDuration = Enums.Duration.quarter;
 
-            // Four notes are spread across the requested length: half gives four eighths, and any
-            // other allowed value gives four sixteenths, whatever its actual length.
-            if (duration == Enums.Duration.half)
+            // Four notes are spread across the requested length: whole gives four quarters, half
+            // four eighths, and quarter four sixteenths.
+            if (duration == Enums.Duration.whole)
+                arpDuration = Enums.Duration.quarter;
+            else if (duration == Enums.Duration.half)
                 arpDuration = Enums.Duration.eighth;
             else
                 arpDuration = Enums.Duration.sixteenth;
