@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using SYRANO.Configuration;
 using SYRANO.Controls;
@@ -16,12 +17,23 @@ namespace SYRANO
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono ends the program on an exception in an event handler; .NET shows this dialog
+            // and goes on, so a view that fails to open leaves the main window working.
+            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
             // Creating the singleton main view after the visual-style calls lets its controls pick
             // up those settings.
             MainView view = MainView.Instance;
 
             view.WindowState = FormWindowState.Maximized;
             Application.Run(view);
+        }
+
+        static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            using (ThreadExceptionDialog dialog = new ThreadExceptionDialog(e.Exception))
+            {
+                if (dialog.ShowDialog() == DialogResult.Abort) Application.Exit();
+            }
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the Krypton toolkit (ComponentFactory.Krypton.Toolkit), which no registry here
 // serves: each Krypton control is its WinForms counterpart with the members the program sets.
+using System;
 using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Toolkit
@@ -100,6 +101,28 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteState StateCommon { get; private set; }
 
         public DataGridViewStyles GridStyles { get; private set; }
+
+        /// <summary>
+        /// Follows the BindingSource behind the grid, so that a list given to it later is bound
+        /// again: Mono's grid maps DataPropertyName columns only when its DataSource is set.
+        /// </summary>
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            BindingSource source = DataSource as BindingSource;
+            if (source != null)
+            {
+                source.DataSourceChanged -= Source_DataSourceChanged;
+                source.DataSourceChanged += Source_DataSourceChanged;
+            }
+        }
+
+        private void Source_DataSourceChanged(object sender, EventArgs e)
+        {
+            object source = DataSource;
+            DataSource = null;
+            DataSource = source;
+        }
     }
 
     public sealed class DataGridViewStyles

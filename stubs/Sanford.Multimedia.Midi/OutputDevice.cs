@@ -18,8 +18,11 @@ namespace Sanford.Multimedia.Midi
         /// <summary>Prints the message as one line: command, channel, note or program, velocity.</summary>
         public void Send(ChannelMessage message)
         {
-            Console.WriteLine("MIDI {0} channel {1} {2} {3} velocity {4}", message.Command, message.MidiChannel,
-                message.Command == ChannelCommand.ProgramChange ? "program" : "note", message.Data1, message.Data2);
+            if (message.Command == ChannelCommand.ProgramChange)
+                Console.WriteLine("MIDI {0} channel {1} program {2}", message.Command, message.MidiChannel, message.Data1);
+            else
+                Console.WriteLine("MIDI {0} channel {1} note {2} velocity {3}", message.Command, message.MidiChannel,
+                    message.Data1, message.Data2);
         }
 
         public void Dispose()

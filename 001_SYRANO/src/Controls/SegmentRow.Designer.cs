@@ -746,7 +746,7 @@ namespace SYRANO.Controls
             this.textKeyListener.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Global;
             this.textKeyListener.Size = new System.Drawing.Size(18, 22);
             this.textKeyListener.TabIndex = 0;
-            this.textKeyListener.Visible = false;
+            this.textKeyListener.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SegmentRow_KeyDown);
             // 
             // SegmentRow
             // 

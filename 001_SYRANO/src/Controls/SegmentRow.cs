@@ -106,7 +106,7 @@ namespace SYRANO.Controls
         {
             isSelected_ = true;
             EnableControls();
-            // The hidden textKeyListener takes focus so Ctrl+C/X/V key presses reach this row.
+            // textKeyListener, hidden behind tableLayoutMain, takes focus so Ctrl+C/X/V reach this row.
             textKeyListener.Focus();
             textKeyListener.Select();
             textKeyListener.ScrollToCaret();

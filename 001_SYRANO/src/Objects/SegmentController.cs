@@ -192,10 +192,14 @@ namespace SYRANO.Objects
         public void InitializePhrase(SegmentController template)
         {
             if (template.SegmentPhrase == null) template.InitializePhrase(false);
+            if (SegmentPhrase == null) InitializePhrase(false);
 
             beats_ = template.Beats;
             minDuration_ = template.MinDuration;
             maxDuration_ = template.MaxDuration;
+            parameters_.Beats = template.parameters_.Beats;
+            parameters_.MinDuration = template.parameters_.MinDuration;
+            parameters_.MaxDuration = template.parameters_.MaxDuration;
             UIRefreshRequired();
 
             generator_.Durations = template.generator_.Durations;

@@ -110,7 +110,8 @@ namespace TheoryLibrary.MTKWrapper
         private Track GetTrack(int program, int BPM)
         {
 			if (queue_ == null) return null;
-            // Program is 1-based here, matching General MIDI numbering.
+            // Program is 1-based here, matching General MIDI numbering; the message carries it
+            // 0-based.
             if (program < 1 || program > 128) throw new ArgumentOutOfRangeException("program out of range");
             if (BPM < 1 || BPM > 300) throw new ArgumentOutOfRangeException("BPM out of range");
 			Track intro = new Track();
@@ -141,7 +142,7 @@ namespace TheoryLibrary.MTKWrapper
 					messageTime += noteArr[0].GetDuration();
 				}
             }
-			ChannelMessage progMsg = new ChannelMessage(ChannelCommand.ProgramChange, channel_, program);
+			ChannelMessage progMsg = new ChannelMessage(ChannelCommand.ProgramChange, channel_, program - 1);
 			intro.Insert(0, progMsg);
 			TempoChangeBuilder builder = new TempoChangeBuilder();
 			builder.Tempo = MICROSECONDS_PER_SECOND / BPM;
