@@ -18,11 +18,6 @@ namespace SYRANO.Tests
     {
         private readonly MainView view_ = Sandbox.Window;
 
-        private static int Ticks(Phrase phrase)
-        {
-            return phrase.Notes.Sum(g => g[0].GetDuration());
-        }
-
         private static TheoryLibrary.Enums.Duration[] Rhythm(SegmentRow row)
         {
             return Sandbox.Field<PhraseGenerator>(row.Controller, "generator_").Durations;
@@ -124,7 +119,7 @@ namespace SYRANO.Tests
             Assert.Equal(3, Sandbox.Field<MyNumeric>(row, "numericBeats").Value);
             Assert.Equal(Rhythm(template), Rhythm(row));
             Button(row, "imageButtonRandomize");
-            Assert.Equal(3 * 24, Ticks(row.Controller.SegmentPhrase));
+            Assert.Equal(3 * 24, Sandbox.Ticks(row.Controller.SegmentPhrase));
         }
 
         [Fact]
@@ -143,7 +138,7 @@ namespace SYRANO.Tests
 
             Button(row, "imageButtonRandomize");
             Assert.NotEqual(rhythm, Rhythm(row));
-            Assert.Equal(16 * 24, Ticks(row.Controller.SegmentPhrase));
+            Assert.Equal(16 * 24, Sandbox.Ticks(row.Controller.SegmentPhrase));
         }
 
         [Fact]
@@ -185,7 +180,7 @@ namespace SYRANO.Tests
             Assert.Equal(60000000 / 150, file.Events.SelectMany(t => t).OfType<TempoEvent>().Single().MicrosecondsPerQuarterNote);
             Assert.Equal(phrases.Sum(p => p.Notes.Sum(g => g.Length)),
                 file.Events.SelectMany(t => t).OfType<NoteOnEvent>().Count());
-            Assert.Equal(phrases.Sum(Ticks), file.Events.SelectMany(t => t).OfType<NoteEvent>().Max(e => e.AbsoluteTime));
+            Assert.Equal(phrases.Sum(Sandbox.Ticks), file.Events.SelectMany(t => t).OfType<NoteEvent>().Max(e => e.AbsoluteTime));
         }
 
         [Fact]

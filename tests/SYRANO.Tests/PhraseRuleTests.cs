@@ -25,11 +25,6 @@ namespace SYRANO.Tests
             return controller;
         }
 
-        private static int Ticks(Phrase phrase)
-        {
-            return phrase.Notes.Sum(g => g[0].GetDuration());
-        }
-
         private static int[] PitchClasses(Note[] group)
         {
             return group.Select(n => n.NoteName.GetMIDIValue() % 12).ToArray();
@@ -51,10 +46,10 @@ namespace SYRANO.Tests
                 int beats = draw % 16 + 1;
                 controller.SetBeats(beats);
                 controller.InitializePhrase(false);
-                Assert.Equal(beats * 24, Ticks(controller.SegmentPhrase));
+                Assert.Equal(beats * 24, Sandbox.Ticks(controller.SegmentPhrase));
 
                 controller.SetBeats(17 - beats);
-                Assert.Equal((17 - beats) * 24, Ticks(controller.SegmentPhrase));
+                Assert.Equal((17 - beats) * 24, Sandbox.Ticks(controller.SegmentPhrase));
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -61,6 +62,14 @@ namespace SYRANO.Tests
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        /// <summary>
+        /// The length of a phrase in ticks, 24 to the beat.
+        /// </summary>
+        public static int Ticks(TheoryLibrary.MTKWrapper.Phrase phrase)
+        {
+            return phrase.Notes.Sum(g => g[0].GetDuration());
         }
 
         /// <summary>
