@@ -75,7 +75,7 @@ namespace TheoryLibrary
 
         public override string ToString()
         {
-            return root_.NoteChar + " " + accidentalType_.ToString() +
+            return root_.NoteChar + " " + root_.NoteAccidental.ToString() + " " +
                 (isMinor_ ? "Minor" : "Major");
         }
 

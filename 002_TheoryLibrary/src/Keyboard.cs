@@ -236,7 +236,7 @@ namespace TheoryLibrary
                         keyboard.AddAfter(keyboard.Last, name);
 
                     // break out after G9 but add everything up to that point.
-                    if (oct == 9 && name.NoteChar == 'G') break;
+                    if (oct == 9 && name.NoteChar == 'G' && name.NoteAccidental == Enums.Accidental.natural) break;
                 }
             }
 

@@ -71,13 +71,19 @@ namespace TheoryLibrary
             // null and the loop below throws.
             LinkedListNode<NoteName> found = keyboard.Find(this);
             // Walks forward to the next note with the same letter and accidental, which is the
-            // same pitch one octave up; this moves one octave whatever the argument.
-            do
+            // same pitch one octave up, once for each octave. Past the top of the keyboard (G9)
+            // there is none, and the note stays in the octave it has reached.
+            for (int octave = 0; octave < octaves; octave++)
             {
-                found = found.Next;
-            } while ((found.Value.NoteChar != this.NoteChar ||
-                found.Value.NoteAccidental != this.noteAccidental_) &&
-                found.Next != null);
+                LinkedListNode<NoteName> next = found;
+                do
+                {
+                    next = next.Next;
+                } while (next != null && (next.Value.NoteChar != this.NoteChar ||
+                    next.Value.NoteAccidental != this.noteAccidental_));
+                if (next == null) break;
+                found = next;
+            }
             return found.Value;
         }
 
@@ -123,14 +129,13 @@ namespace TheoryLibrary
 
         public bool Equals(NoteName other)
         {
-            // Throws on a null argument. GetHashCode stays reference based, so equal notes can
-            // hash differently in hashed collections.
+            // Throws on a null argument. GetHashCode uses the MIDI value, which equal notes share.
             return other.noteAccidental_ == this.noteAccidental_ && other.noteChar_ == this.noteChar_ && other.octave_ == this.octave_;
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return GetMIDIValue();
         }
 
         public override string ToString()

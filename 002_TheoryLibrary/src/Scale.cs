@@ -87,16 +87,18 @@ namespace TheoryLibrary
             int index = 0;
             do
             {
-                // Stepping stops at the end of the list, so a tonic too near the top yields a
-                // shorter filled array with null tail entries.
-                for (int step = degrees[index]; step > 0 && curr.Next != null; step--)
+                // Past the top of the list (G9) the scale goes on an octave lower, so a tonic near
+                // the top still fills every entry.
+                for (int step = degrees[index]; step > 0; step--)
                 {
+                    if (curr.Next == null)
+                        for (int back = 0; back < 12; back++) curr = curr.Previous;
                     curr = curr.Next;
                 }
                 scaleNotes_[index] = curr.Value;
                 index++;
             }
-            while (index < degrees.Length && curr.Next != null);
+            while (index < degrees.Length);
         }
 
         private void InitializeTriads()

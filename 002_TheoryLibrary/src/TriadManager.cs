@@ -732,8 +732,9 @@ namespace TheoryLibrary
             {
                 // The tonic goes into its own list so the shared list names the whole group,
                 // itself included. C's list, for example, grows from five entries (aIII, FV, dVII,
-                // GIV, eVI) to six with CI.
-                t.Equivalents.Add(t);
+                // GIV, eVI) to six with CI. A tonic that an earlier tonic's list already holds (F
+                // sharp after G flat, D sharp minor after E flat minor) is not added twice.
+                if (!t.Equivalents.Contains(t)) t.Equivalents.Add(t);
                 foreach (var e in t.Equivalents)
                 {
                     // Every triad in the group gets the same list instance, not a copy, so adding

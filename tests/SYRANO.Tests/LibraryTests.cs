@@ -31,6 +31,7 @@ namespace SYRANO.Tests
             {
                 Assert.Same(triad, manager.GetTriad(triad.Key, triad.Degree));
                 Assert.Same(triad, manager.GetTriad(triad.TriadName));
+                Assert.Equal(manager.GetEquivalents(triad).Distinct(), manager.GetEquivalents(triad));
             }
 
             Triad cMajor = manager.GetTriad(Enums.Keys.C, Enums.Degree.tonic);
@@ -59,11 +60,13 @@ namespace SYRANO.Tests
             phrase.WriteThird(Enums.Keys.a, Enums.Degree.supertonic, 4, Enums.Duration.quarter);
             phrase.WriteTriad(Enums.Keys.a, Enums.Degree.dominant, Enums.Inversion.first, 4, Enums.Duration.quarter);
             phrase.WriteTriad(Enums.Keys.B_FLAT, Enums.Degree.tonic, Enums.Inversion.first, 3, Enums.Duration.quarter);
+            // Above G9, the top of the keyboard, the scale goes on an octave lower.
+            phrase.WriteTriad(Enums.Keys.E, Enums.Degree.subtonic, Enums.Inversion.first, 8, Enums.Duration.quarter);
 
             Assert.Equal(new[] {
                 new[] { 67 }, new[] { 60, 64 }, new[] { 60, 67 }, new[] { 60, 64, 67 }, new[] { 72, 64, 67 }, new[] { 72, 76, 67 },
-                new[] { 72 }, new[] { 71, 74 }, new[] { 76, 79, 83 }, new[] { 58, 62, 65 } }, Notes(phrase));
-            Assert.Equal(new[] { 24, 48, 12, 96, 24, 24, 6, 24, 24, 24 }, Lengths(phrase));
+                new[] { 72 }, new[] { 71, 74 }, new[] { 76, 79, 83 }, new[] { 58, 62, 65 }, new[] { 123, 126, 117 } }, Notes(phrase));
+            Assert.Equal(new[] { 24, 48, 12, 96, 24, 24, 6, 24, 24, 24, 24 }, Lengths(phrase));
         }
 
         [Fact]

@@ -145,7 +145,7 @@ namespace TheoryLibrary.MTKWrapper {
                     "duration less than MIN_ARPEGGIO_DURATION");
 
             // The top note is the root raised one octave, so an octave of 8 still yields a note in
-            // octave 9 for the highest voice.
+            // octave 9 for the highest voice; a root above G8 has none there and repeats itself.
             if (octave > MAX_ARPEGGIO_OCTAVE)
                 throw new ArgumentOutOfRangeException(
                     "octave exceeds MAX_ARPEGGIO_OCTAVE");

@@ -2,6 +2,7 @@ namespace TheoryLibrary.MTKWrapper
 {
     using System;
     using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
     using Sanford.Multimedia.Midi;
 
     public class PhrasePlayer : IDisposable
@@ -100,6 +101,7 @@ namespace TheoryLibrary.MTKWrapper
         public void Stop()
         {
             sequencer_.Stop();
+            isPlaying_ = false;
         }
 
         public void Dispose()
@@ -156,10 +158,11 @@ namespace TheoryLibrary.MTKWrapper
         {
             outDevice_.Send(e.Message);
             // Counting runs on a thread-pool thread, so counters and the phrase callback are
-            // updated off the sequencer thread and not in strict message order.
+            // updated off the sequencer thread, one message at a time but not in strict order.
             asyncCount_.BeginInvoke(e, new AsyncCallback(CountPhraseNoteMessagesComplete), null);
         }   // ChannelMessagePlayed
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void CountPhraseNoteMessages(ChannelMessageEventArgs e)
         {
             if (e.Message.Command == ChannelCommand.NoteOn || e.Message.Command == ChannelCommand.NoteOff)
