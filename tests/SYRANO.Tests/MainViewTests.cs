@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using NAudio.Midi;
@@ -213,6 +215,12 @@ namespace SYRANO.Tests
             Assert.Equal(Sandbox.Field<PhraseGenerator>(saved, "generator_").Durations, Rhythm(row));
             Assert.Equal(77, Sandbox.Field<MyNumeric>(view_, "numericTempo").Value);
             Assert.Equal(new[] { 77, 12 }, new[] { MainViewHelper.Instance.BPM, MainViewHelper.Instance.Program });
+
+            // A file that holds anything but a project's types is refused.
+            string other = Path.Combine(Sandbox.Folder, "other.rnd");
+            using (Stream stream = File.Create(other))
+                new BinaryFormatter().Serialize(stream, new System.Collections.ArrayList());
+            Assert.Throws<SerializationException>(() => RandomizerProject.LoadFromFile(other));
         }
     }
 }

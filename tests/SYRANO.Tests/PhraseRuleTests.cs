@@ -83,6 +83,21 @@ namespace SYRANO.Tests
                 controller.InitializePhrase(false);
                 Assert.All(controller.SegmentPhrase.Notes, g => Assert.Equal(polyphony, g.Length));
             }
+
+            // Random polyphony arpeggiates one quarter in five, and a new polyphony keeps each arpeggio.
+            controller.SetPolyphony(2, true);
+            controller.SetDurations("1/4", "1/4");
+            controller.SetBeats(16);
+            int arpeggios = 0;
+            for (int draw = 0; draw < DRAWS; draw++)
+            {
+                controller.InitializePhrase(false);
+                ChordType[] chords = Sandbox.Field<ChordType[]>(Sandbox.Field<PhraseGenerator>(controller, "generator_"), "chordTypes_");
+                arpeggios += chords.Count(c => c == ChordType.ascendingArpeggio || c == ChordType.descendingArpeggio);
+                controller.SetPolyphony(2, true);
+                Assert.Equal(chords, Sandbox.Field<ChordType[]>(Sandbox.Field<PhraseGenerator>(controller, "generator_"), "chordTypes_"));
+            }
+            Assert.InRange(arpeggios, DRAWS * 16 / 10, DRAWS * 16 * 3 / 10);
         }
 
         [Fact]
@@ -101,6 +116,12 @@ namespace SYRANO.Tests
 
             controller.SetTranspose(5);
             Assert.Equal(5, controller.SegmentPhrase.Transpose);
+
+            // A minimum longer than the beats left lets shorter durations fill the phrase.
+            controller.SetDurations("1/2", "1");
+            controller.SetBeats(3);
+            controller.InitializePhrase(false);
+            Assert.Equal(3 * 24, Sandbox.Ticks(controller.SegmentPhrase));
         }
     }
 }

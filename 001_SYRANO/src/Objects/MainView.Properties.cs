@@ -121,8 +121,11 @@ namespace SYRANO.Objects
                 player_.Queue = queue_;
                 player_.Play(program_, BPM_);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("An error encountered while trying to play the "
+                    + "segments: '" + ex.Message + "'",
+                    "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
@@ -151,7 +154,7 @@ namespace SYRANO.Objects
                 }
             }
 
-            return File.Exists(filePath);
+            return controllerCollection.Length > 0 && File.Exists(filePath);
         }
 
         /// <summary>

@@ -133,6 +133,11 @@ namespace SYRANO.Objects
                         newChordTypes.Add(ChordType.note);
                     }
                 }
+                else
+                {
+                    // arpeggios are kept, so each chord type stays with its note
+                    newChordTypes.Add(chordTypes_[i]);
+                }
             }
 
             chordTypes_ = newChordTypes.ToArray();

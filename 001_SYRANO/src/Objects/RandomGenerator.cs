@@ -60,7 +60,9 @@ namespace SYRANO.Objects
             {                
                 int index = 0;
 
-                // if durations elongate into next measure, use a shorter duration
+                // if durations elongate into next measure, use a shorter duration;
+                // if even the minimum does, shorter ones fill the rest
+                while (minValue > 0 && i + values[minValue] > (24 * beats)) minValue--;
                 bool tooLong = false;
                 do
                 {
@@ -114,6 +116,14 @@ namespace SYRANO.Objects
 
                 Duration[] addDur = RandomGenerator.GetRandomDurations(minimum, maximum, measures);
                 returnDuration.AddRange(addDur);
+
+                // a gap shorter than a beat takes the longest durations that fit
+                for (int gap = diff % 24, dur = (int)maximum; gap > 0; dur /= 2)
+                    while (dur <= gap)
+                    {
+                        returnDuration.Add((Duration)dur);
+                        gap -= dur;
+                    }
             }
 
             return returnDuration.ToArray();
@@ -152,14 +162,7 @@ namespace SYRANO.Objects
             if (probability == 0)
                 return false;
 
-            int frequency = (int)(1.0 / probability);
-            int result = 1;
-            for (int idx = 0; idx < frequency && result != 0; ++idx)
-            {
-                result &= random_.Next(0, 2);
-            }
-
-            return (result == 1);
+            return random_.NextDouble() < probability;
         }
 
         /// <summary>
