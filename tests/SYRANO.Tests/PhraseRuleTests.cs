@@ -25,6 +25,11 @@ namespace SYRANO.Tests
             return controller;
         }
 
+        private static ChordType[] ChordTypes(SegmentController controller)
+        {
+            return Sandbox.Field<ChordType[]>(Sandbox.Field<PhraseGenerator>(controller, "generator_"), "chordTypes_");
+        }
+
         private static int[] PitchClasses(Note[] group)
         {
             return group.Select(n => n.NoteName.GetMIDIValue() % 12).ToArray();
@@ -92,10 +97,10 @@ namespace SYRANO.Tests
             for (int draw = 0; draw < DRAWS; draw++)
             {
                 controller.InitializePhrase(false);
-                ChordType[] chords = Sandbox.Field<ChordType[]>(Sandbox.Field<PhraseGenerator>(controller, "generator_"), "chordTypes_");
+                ChordType[] chords = ChordTypes(controller);
                 arpeggios += chords.Count(c => c == ChordType.ascendingArpeggio || c == ChordType.descendingArpeggio);
                 controller.SetPolyphony(2, true);
-                Assert.Equal(chords, Sandbox.Field<ChordType[]>(Sandbox.Field<PhraseGenerator>(controller, "generator_"), "chordTypes_"));
+                Assert.Equal(chords, ChordTypes(controller));
             }
             Assert.InRange(arpeggios, DRAWS * 16 / 10, DRAWS * 16 * 3 / 10);
         }
