@@ -216,9 +216,9 @@ namespace TheoryLibrary
 
             // Octaves -1 through 9 are walked, with the last one cut short, giving 11 × 12 − 4 =
             // 128 entries from C-1 to G9.
-            for (int oct = -1; oct <= 9; oct++)
+            for (int oct = Constants.OCTAVE_MIN; oct <= Constants.OCTAVE_MAX; oct++)
             {
-                for (int pitch = 0; pitch < 12; pitch++)
+                for (int pitch = 0; pitch < Constants.NOTES_IN_OCTAVE; pitch++)
                 {
                     // Fresh NoteName objects are built per octave from the chromatic template's
                     // letter and accidental, so the shared octave-less constants are never placed
@@ -236,7 +236,7 @@ namespace TheoryLibrary
                         keyboard.AddAfter(keyboard.Last, name);
 
                     // break out after G9 but add everything up to that point.
-                    if (oct == 9 && name.NoteChar == 'G' && name.NoteAccidental == Enums.Accidental.natural) break;
+                    if (oct == Constants.OCTAVE_MAX && name.NoteChar == 'G' && name.NoteAccidental == Enums.Accidental.natural) break;
                 }
             }
 

@@ -25,7 +25,7 @@ namespace TheoryLibrary
         {
             if ((noteChar < 'A' || noteChar > 'g') || (noteChar > 'G' && noteChar < 'a'))
                 throw new ArgumentOutOfRangeException("noteName out of range");
-            if (octave < -1 || octave > 9)
+            if (octave < Constants.OCTAVE_MIN || octave > Constants.OCTAVE_MAX)
                 throw new ArgumentOutOfRangeException("octave out of range");
             noteChar_ = noteChar.ToString().ToUpper()[0];
             noteAccidental_ = noteAccidental;
@@ -93,7 +93,7 @@ namespace TheoryLibrary
         /// </summary>
         public int GetMIDIValue()
         {
-            int octaveEight = (octave_ + 1) * 12;
+            int octaveOffset = (octave_ + 1) * Constants.NOTES_IN_OCTAVE;
             int noteValue = 0;
             switch (noteChar_)
             {
@@ -123,8 +123,7 @@ namespace TheoryLibrary
             {
                 noteValue += (noteAccidental_ == Enums.Accidental.flat ? -1 : 1);
             }
-            int MIDIValue = octaveEight + noteValue;
-            return MIDIValue;
+            return octaveOffset + noteValue;
         }
 
         public bool Equals(NoteName other)

@@ -92,7 +92,7 @@ namespace TheoryLibrary
                 for (int step = degrees[index]; step > 0; step--)
                 {
                     if (curr.Next == null)
-                        for (int back = 0; back < 12; back++) curr = curr.Previous;
+                        for (int back = 0; back < Constants.NOTES_IN_OCTAVE; back++) curr = curr.Previous;
                     curr = curr.Next;
                 }
                 scaleNotes_[index] = curr.Value;
@@ -103,7 +103,7 @@ namespace TheoryLibrary
 
         private void InitializeTriads()
         {
-            for (int i=0; i<7; i++)
+            for (int i=0; i<Constants.NOTES_IN_HEPTATONIC; i++)
             {
 				var nn = new NoteName[3];
                 nn[0] = scaleNotes_[i];

@@ -506,39 +506,37 @@ namespace TheoryLibrary
             #endregion b
             #region G
 
-            // Named midG rather than G, and the e triads below LowercaseE, because C# names are
-            // case sensitive and would clash with gI through gVII and EI through EVII.
-            Triad midGI = new Triad(Enums.Keys.G, Enums.Degree.tonic);
-            triads_.Add(midGI);
-            Triad midGII = new Triad(Enums.Keys.G, Enums.Degree.supertonic);
-            triads_.Add(midGII);
-            Triad midGIII = new Triad(Enums.Keys.G, Enums.Degree.mediant);
-            triads_.Add(midGIII);
-            Triad midGIV = new Triad(Enums.Keys.G, Enums.Degree.subdominant);
-            triads_.Add(midGIV);
-            Triad midGV = new Triad(Enums.Keys.G, Enums.Degree.dominant);
-            triads_.Add(midGV);
-            Triad midGVI = new Triad(Enums.Keys.G, Enums.Degree.submediant);
-            triads_.Add(midGVI);
-            Triad midGVII = new Triad(Enums.Keys.G, Enums.Degree.subtonic);
-            triads_.Add(midGVII);
+            Triad GI = new Triad(Enums.Keys.G, Enums.Degree.tonic);
+            triads_.Add(GI);
+            Triad GII = new Triad(Enums.Keys.G, Enums.Degree.supertonic);
+            triads_.Add(GII);
+            Triad GIII = new Triad(Enums.Keys.G, Enums.Degree.mediant);
+            triads_.Add(GIII);
+            Triad GIV = new Triad(Enums.Keys.G, Enums.Degree.subdominant);
+            triads_.Add(GIV);
+            Triad GV = new Triad(Enums.Keys.G, Enums.Degree.dominant);
+            triads_.Add(GV);
+            Triad GVI = new Triad(Enums.Keys.G, Enums.Degree.submediant);
+            triads_.Add(GVI);
+            Triad GVII = new Triad(Enums.Keys.G, Enums.Degree.subtonic);
+            triads_.Add(GVII);
             #endregion G
             #region e
 
-            Triad LowercaseEI = new Triad(Enums.Keys.e, Enums.Degree.tonic);
-            triads_.Add(LowercaseEI);
-            Triad LowercaseEII = new Triad(Enums.Keys.e, Enums.Degree.supertonic);
-            triads_.Add(LowercaseEII);
-            Triad LowercaseEIII = new Triad(Enums.Keys.e, Enums.Degree.mediant);
-            triads_.Add(LowercaseEIII);
-            Triad LowercaseEIV = new Triad(Enums.Keys.e, Enums.Degree.subdominant);
-            triads_.Add(LowercaseEIV);
-            Triad LowercaseEV = new Triad(Enums.Keys.e, Enums.Degree.dominant);
-            triads_.Add(LowercaseEV);
-            Triad LowercaseEVI = new Triad(Enums.Keys.e, Enums.Degree.submediant);
-            triads_.Add(LowercaseEVI);
-            Triad LowercaseEVII = new Triad(Enums.Keys.e, Enums.Degree.subtonic);
-            triads_.Add(LowercaseEVII);
+            Triad eI = new Triad(Enums.Keys.e, Enums.Degree.tonic);
+            triads_.Add(eI);
+            Triad eII = new Triad(Enums.Keys.e, Enums.Degree.supertonic);
+            triads_.Add(eII);
+            Triad eIII = new Triad(Enums.Keys.e, Enums.Degree.mediant);
+            triads_.Add(eIII);
+            Triad eIV = new Triad(Enums.Keys.e, Enums.Degree.subdominant);
+            triads_.Add(eIV);
+            Triad eV = new Triad(Enums.Keys.e, Enums.Degree.dominant);
+            triads_.Add(eV);
+            Triad eVI = new Triad(Enums.Keys.e, Enums.Degree.submediant);
+            triads_.Add(eVI);
+            Triad eVII = new Triad(Enums.Keys.e, Enums.Degree.subtonic);
+            triads_.Add(eVII);
             #endregion e
 
             // Each tonic's list holds the triads in nearby keys that share its notes. Only tonics
@@ -547,14 +545,14 @@ namespace TheoryLibrary
             CI.Equivalents.Add(aIII);
             CI.Equivalents.Add(FV);
             CI.Equivalents.Add(dVII);
-            CI.Equivalents.Add(midGIV);
-            CI.Equivalents.Add(LowercaseEVI);
+            CI.Equivalents.Add(GIV);
+            CI.Equivalents.Add(eVI);
 
             aI.Equivalents.Add(CVI);
             aI.Equivalents.Add(FIII);
             aI.Equivalents.Add(dV);
-            aI.Equivalents.Add(midGII);
-            aI.Equivalents.Add(LowercaseEIV);
+            aI.Equivalents.Add(GII);
+            aI.Equivalents.Add(eIV);
 
             FI.Equivalents.Add(CIV);
             FI.Equivalents.Add(aVI);
@@ -568,17 +566,17 @@ namespace TheoryLibrary
             dI.Equivalents.Add(B_FLAT_III);
             dI.Equivalents.Add(gV);
 
-            midGI.Equivalents.Add(CV);
-            midGI.Equivalents.Add(aVII);
-            midGI.Equivalents.Add(LowercaseEIII);
-            midGI.Equivalents.Add(DIV);
-            midGI.Equivalents.Add(bVI);
+            GI.Equivalents.Add(CV);
+            GI.Equivalents.Add(aVII);
+            GI.Equivalents.Add(eIII);
+            GI.Equivalents.Add(DIV);
+            GI.Equivalents.Add(bVI);
 
-            LowercaseEI.Equivalents.Add(CIII);
-            LowercaseEI.Equivalents.Add(aV);
-            LowercaseEI.Equivalents.Add(midGVI);
-            LowercaseEI.Equivalents.Add(DII);
-            LowercaseEI.Equivalents.Add(bIV);
+            eI.Equivalents.Add(CIII);
+            eI.Equivalents.Add(aV);
+            eI.Equivalents.Add(GVI);
+            eI.Equivalents.Add(DII);
+            eI.Equivalents.Add(bIV);
 
             B_FLAT_I.Equivalents.Add(FIV);
             B_FLAT_I.Equivalents.Add(dVI);
@@ -592,14 +590,14 @@ namespace TheoryLibrary
             gI.Equivalents.Add(E_FLAT_III);
             gI.Equivalents.Add(cV);
 
-            DI.Equivalents.Add(midGV);
-            DI.Equivalents.Add(LowercaseEVII);
+            DI.Equivalents.Add(GV);
+            DI.Equivalents.Add(eVII);
             DI.Equivalents.Add(bIII);
             DI.Equivalents.Add(AIV);
             DI.Equivalents.Add(f_SHARP_VI);
 
-            bI.Equivalents.Add(midGIII);
-            bI.Equivalents.Add(LowercaseEV);
+            bI.Equivalents.Add(GIII);
+            bI.Equivalents.Add(eV);
             bI.Equivalents.Add(DVI);
             bI.Equivalents.Add(AII);
             bI.Equivalents.Add(f_SHARP_IV);

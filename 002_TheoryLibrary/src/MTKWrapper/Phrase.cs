@@ -1,7 +1,5 @@
 using System;
 
-using TheoryLibrary.MTKWrapper;
-
 namespace TheoryLibrary.MTKWrapper {
     /// <summary>
     /// Represents a building block for a Schenkerian phrase.

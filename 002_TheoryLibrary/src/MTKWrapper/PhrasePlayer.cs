@@ -20,7 +20,7 @@ namespace TheoryLibrary.MTKWrapper
         /// Microseconds per minute, so 60000000 / BPM gives the microseconds per quarter note the
         /// tempo message expects; 120 BPM gives 500000.
         /// </summary>
-        private const int MICROSECONDS_PER_SECOND = 60000000;
+        private const int MICROSECONDS_PER_MINUTE = 60000000;
         private const int MIDI_MAX = 127;
         private OutputDevice outDevice_ = null;
         private Sequencer sequencer_ = null;
@@ -77,7 +77,7 @@ namespace TheoryLibrary.MTKWrapper
             Track intro = GetTrack(program, BPM);
             if (intro != null)
             {
-                Sequence midiSequence = new Sequence(24);
+                Sequence midiSequence = new Sequence(Constants.PPQ);
                 midiSequence.Add(intro);
                 sequencer_.Sequence = midiSequence;
                 currentPhrase_ = 0;
@@ -92,7 +92,7 @@ namespace TheoryLibrary.MTKWrapper
 			Track intro = GetTrack(program, BPM);
 			if (intro != null)
 			{
-				Sequence midiSequence = new Sequence(24);
+				Sequence midiSequence = new Sequence(Constants.PPQ);
 				midiSequence.Add(intro);
 				midiSequence.Save(filePath);
 			}
@@ -114,8 +114,8 @@ namespace TheoryLibrary.MTKWrapper
 			if (queue_ == null) return null;
             // Program is 1-based here, matching General MIDI numbering; the message carries it
             // 0-based.
-            if (program < 1 || program > 128) throw new ArgumentOutOfRangeException("program out of range");
-            if (BPM < 1 || BPM > 300) throw new ArgumentOutOfRangeException("BPM out of range");
+            if (program < Constants.MIN_PROGRAM || program > Constants.MAX_PROGRAM) throw new ArgumentOutOfRangeException("program out of range");
+            if (BPM < Constants.MIN_BPM || BPM > Constants.MAX_BPM) throw new ArgumentOutOfRangeException("BPM out of range");
 			Track intro = new Track();
 			int messageTime = 0;
 			queueMessageCounts_.Clear();
@@ -147,10 +147,10 @@ namespace TheoryLibrary.MTKWrapper
 			ChannelMessage progMsg = new ChannelMessage(ChannelCommand.ProgramChange, channel_, program - 1);
 			intro.Insert(0, progMsg);
 			TempoChangeBuilder builder = new TempoChangeBuilder();
-			builder.Tempo = MICROSECONDS_PER_SECOND / BPM;
+			builder.Tempo = MICROSECONDS_PER_MINUTE / BPM;
 			builder.Build();
 			// Tempo and program change go at tick 0 so they take effect before the first note.
-			intro.Insert(0, builder.Result as MetaMessage);
+			intro.Insert(0, builder.Result);
 			return intro;
         } // GetTrack
 
