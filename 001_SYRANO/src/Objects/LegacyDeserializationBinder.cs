@@ -25,7 +25,7 @@ namespace SYRANO.Objects
 
             try
             {
-                type = Type.GetType(string.Format(NAME_FORMAT, typeName, "SYRANO"));
+                type = Type.GetType(string.Format(NAME_FORMAT, typeName, AppConstants.ASSEMBLY_NAME));
                 if (type == null) type = Type.GetType(string.Format(NAME_FORMAT, typeName, assemblyName));
             }
             catch (Exception) { }

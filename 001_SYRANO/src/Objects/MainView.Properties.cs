@@ -26,8 +26,8 @@ namespace SYRANO.Objects
     /// </summary>
     internal sealed class MainViewHelper : IDisposable
     {
-        private const Duration triadThreshold = (Duration)48;
-        private const Duration doubleThreshold = (Duration)24;
+        private const Duration triadThreshold = Duration.half;
+        private const Duration doubleThreshold = Duration.quarter;
         private const double arpeggioProbability_ = 0.20; // probability that a chord will be arpeggiated
 
         PhrasePlayer player_ = null;
@@ -45,8 +45,8 @@ namespace SYRANO.Objects
 
         private MainViewHelper()
         {
-            BPM_ = 120;
-            program_ = 1;
+            BPM_ = AppConstants.BPM_DEFAULT;
+            program_ = AppConstants.PROGRAM_DEFAULT;
 
             queue_ = new List<Phrase>();
             player_ = new PhrasePlayer();
@@ -150,7 +150,7 @@ namespace SYRANO.Objects
                 using (Stream fStream = File.Open(filePath, FileMode.Create))
                 {
                     BinaryFormatter bFormat = new BinaryFormatter();
-                    bFormat.Serialize(fStream, (object)randomProject);
+                    bFormat.Serialize(fStream, randomProject);
                 }
             }
 

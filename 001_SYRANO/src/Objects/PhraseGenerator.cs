@@ -78,8 +78,7 @@ namespace SYRANO.Objects
 
         public void AdjustLengthAndDurations(PhraseParameters parameters)
         {
-            Duration[] newDurations = RandomGenerator.ResizeDurations(durations_, parameters.MinDuration, parameters.MaxDuration, parameters.Beats);
-            this.durations_ = newDurations;
+            this.durations_ = RandomGenerator.ResizeDurations(durations_, parameters.MinDuration, parameters.MaxDuration, parameters.Beats);
         }
 
         public void RegeneratePolyphony(PhraseParameters parameters)
@@ -148,18 +147,18 @@ namespace SYRANO.Objects
         /// <summary>
         /// Randomly initializes entire song
         /// </summary>
-        public void InitializePhrase(PhraseParameters parameters_, bool updateOnly)
+        public void InitializePhrase(PhraseParameters parameters, bool updateOnly)
         {
             var newTriadIndices = new List<int>();
             var newOctaveOffsets = new List<int>();
             var newInversions = new List<Inversion>();
             var newChordTypes = new List<ChordType>();
 
-            Phrase newPhrase = new Phrase(parameters_.Transpose);
+            Phrase newPhrase = new Phrase(parameters.Transpose);
 
             Duration[] newDurations = null;
 
-            if((updateOnly || parameters_.PreserveRhythm) && durations_ != null)
+            if((updateOnly || parameters.PreserveRhythm) && durations_ != null)
             {
                 // Just update variables and octave offsets
                 newDurations = durations_;
@@ -167,7 +166,7 @@ namespace SYRANO.Objects
             else
             {
                 // Update rhythm as well
-                newDurations = RandomGenerator.GetRandomDurations(parameters_.MinDuration, parameters_.MaxDuration, parameters_.Beats);
+                newDurations = RandomGenerator.GetRandomDurations(parameters.MinDuration, parameters.MaxDuration, parameters.Beats);
             }
 
             for(int i = 0; i < newDurations.Length; i++)
@@ -175,13 +174,13 @@ namespace SYRANO.Objects
                 int triadIndex;
 
                 // Determine triad
-                if(i == 0 && parameters_.FirstTriad.HasValue)
+                if(i == 0 && parameters.FirstTriad.HasValue)
                 {
-                    triadIndex = parameters_.FirstTriad.Value;
+                    triadIndex = parameters.FirstTriad.Value;
                 }
-                else if(i == newDurations.Length - 1 && parameters_.LastTriad.HasValue)
+                else if(i == newDurations.Length - 1 && parameters.LastTriad.HasValue)
                 {
-                    triadIndex = parameters_.LastTriad.Value;
+                    triadIndex = parameters.LastTriad.Value;
                 }
                 else if(updateOnly && i < triadIndices_.Length)
                 {
@@ -189,7 +188,7 @@ namespace SYRANO.Objects
                 }
                 else
                 {
-                    triadIndex = RandomGenerator.GetRandomInt(0, parameters_.Triads.Length - 1);
+                    triadIndex = RandomGenerator.GetRandomInt(0, parameters.Triads.Length - 1);
                 }
 
                 newTriadIndices.Add(triadIndex);
@@ -199,22 +198,22 @@ namespace SYRANO.Objects
 
                 if(updateOnly && i < octaveOffsets_.Length)
                 {                    
-                    octaveOffset = Math.Min(parameters_.MaxOctave, parameters_.MinOctave + octaveOffsets_[i]);
+                    octaveOffset = Math.Min(parameters.MaxOctave, parameters.MinOctave + octaveOffsets_[i]);
                 }
                 else
                 {
-                    octaveOffset = RandomGenerator.GetRandomInt(parameters_.MinOctave, parameters_.MaxOctave);                                      
+                    octaveOffset = RandomGenerator.GetRandomInt(parameters.MinOctave, parameters.MaxOctave);                                      
                 }
 
-                newOctaveOffsets.Add(octaveOffset - parameters_.MinOctave);
+                newOctaveOffsets.Add(octaveOffset - parameters.MinOctave);
 
                 // Determine polyphony
                 ChordType chordType = ChordType.note;
 
-                if(!parameters_.RandomPolyphony)
+                if(!parameters.RandomPolyphony)
                 {
                     // Override with polyphony setting
-                    chordType = GetChordType(newDurations[i], parameters_);
+                    chordType = GetChordType(newDurations[i], parameters);
                 }                
                 else if(updateOnly && i < chordTypes_.Length) // Does not exist on initialize
                 {
@@ -222,7 +221,7 @@ namespace SYRANO.Objects
                     if((chordTypes_[i] == ChordType.ascendingArpeggio || chordTypes_[i] == ChordType.descendingArpeggio)
                         && newDurations[i] < Duration.quarter)
                     {
-                        chordType = GetChordType(newDurations[i], parameters_);
+                        chordType = GetChordType(newDurations[i], parameters);
                     }
                     else
                     {
@@ -231,7 +230,7 @@ namespace SYRANO.Objects
                 }
                 else // Purely random polyphony
                 {
-                    chordType = GetChordType(newDurations[i], parameters_);
+                    chordType = GetChordType(newDurations[i], parameters);
                 }                
 
                 newChordTypes.Add(chordType);
@@ -243,15 +242,15 @@ namespace SYRANO.Objects
                 {
                     inversion = inversions_[i];
                 }
-                else if (i == 0 && parameters_.FirstTriad.HasValue)
+                else if (i == 0 && parameters.FirstTriad.HasValue)
                 {
                     inversion = Inversion.first;
                 }
-                else if (i == newDurations.Length - 1 && parameters_.LastTriad.HasValue)
+                else if (i == newDurations.Length - 1 && parameters.LastTriad.HasValue)
                 {
                     inversion = Inversion.first;
                 }
-                else if(!parameters_.RandomInversions || chordType == ChordType.note)
+                else if(!parameters.RandomInversions || chordType == ChordType.note)
                 {
                     inversion = Inversion.first;
                 }
@@ -262,7 +261,7 @@ namespace SYRANO.Objects
 
                 newInversions.Add(inversion);
 
-                WriteToPhrase(chordType, newPhrase, parameters_.Triads[triadIndex], octaveOffset, newDurations[i], inversion);
+                WriteToPhrase(chordType, newPhrase, parameters.Triads[triadIndex], octaveOffset, newDurations[i], inversion);
             }
 
             this.durations_ = newDurations;

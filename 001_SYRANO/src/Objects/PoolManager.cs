@@ -101,7 +101,7 @@ namespace SYRANO.Objects
                 }
             }
 
-            paths_ = Directory.GetFiles(AppConstants.POOL_DIR, "*.tpl");
+            paths_ = Directory.GetFiles(AppConstants.POOL_DIR, "*." + AppConstants.POOL_EXTENSION);
             pools_ = new SortedList<string, TriadPool>();
 
             for(int i = 0; i < paths_.Length; i++)

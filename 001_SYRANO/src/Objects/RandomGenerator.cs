@@ -15,11 +15,7 @@ namespace SYRANO.Objects
         /// </summary>
         public static Degree GetRandomDegree()
         {
-            int icompare = (int)Degree.tonic;
-            int vcompare = (int)Degree.subtonic;
-
-            int rand = random_.Next(icompare, vcompare+1);
-            return (Degree)Enum.ToObject(typeof(Degree), rand);
+            return (Degree)random_.Next((int)Degree.tonic, (int)Degree.subtonic + 1);
         }
         /// <summary>
         /// Returns a list of random Duration elements between the
@@ -56,18 +52,18 @@ namespace SYRANO.Objects
             }
 
             List<Duration> returnDurations = new List<Duration>();
-            for (int i = 0; i < (24 * beats); )
+            for (int i = 0; i < (Constants.PPQ * beats); )
             {                
                 int index = 0;
 
                 // if durations elongate into next measure, use a shorter duration;
                 // if even the minimum does, shorter ones fill the rest
-                while (minValue > 0 && i + values[minValue] > (24 * beats)) minValue--;
+                while (minValue > 0 && i + values[minValue] > (Constants.PPQ * beats)) minValue--;
                 bool tooLong = false;
                 do
                 {
                     index = random_.Next(minValue, maxValue + 1);
-                    tooLong = (i + values[index] > (24 * beats));
+                    tooLong = (i + values[index] > (Constants.PPQ * beats));
                 } while (tooLong);                
                 
                 returnDurations.Add((Duration)values[index]);
@@ -84,7 +80,7 @@ namespace SYRANO.Objects
         {            
             int absDuration = 0;
 
-            int measureLength = (24 * beats);
+            int measureLength = (Constants.PPQ * beats);
 
             List<Duration> returnDuration = new List<Duration>();
 
@@ -112,13 +108,13 @@ namespace SYRANO.Objects
             if(absDuration < measureLength)
             {
                 int diff = measureLength - absDuration;
-                int measures = diff / 24;
+                int measures = diff / Constants.PPQ;
 
                 Duration[] addDur = RandomGenerator.GetRandomDurations(minimum, maximum, measures);
                 returnDuration.AddRange(addDur);
 
                 // a gap shorter than a beat takes the longest durations that fit
-                for (int gap = diff % 24, dur = (int)maximum; gap > 0; dur /= 2)
+                for (int gap = diff % Constants.PPQ, dur = (int)maximum; gap > 0; dur /= 2)
                     while (dur <= gap)
                     {
                         returnDuration.Add((Duration)dur);
@@ -134,10 +130,7 @@ namespace SYRANO.Objects
         /// </summary>
         public static int GetRandomInt(int minimum, int maximum)
         {
-            int min = minimum;
-            int max = maximum;
-
-            return random_.Next(min, max + 1);
+            return random_.Next(minimum, maximum + 1);
         }
 
         /// <summary>
@@ -170,11 +163,7 @@ namespace SYRANO.Objects
         /// </summary>
         public static Inversion GetRandomInversion()
         {
-            int icompare = (int)Inversion.first;
-            int vcompare = (int)Inversion.third;
-
-            int rand = random_.Next(icompare, vcompare + 1);
-            return (Inversion)Enum.ToObject(typeof(Inversion), rand);
+            return (Inversion)random_.Next((int)Inversion.first, (int)Inversion.third + 1);
         }
 
     }

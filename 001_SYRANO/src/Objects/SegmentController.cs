@@ -100,7 +100,7 @@ namespace SYRANO.Objects
             {
                 MessageBox.Show("Pool '" + poolName_ + "' not found.", string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                poolName_ = "Random (All)";
+                poolName_ = PoolManager.DEFAULT_POOL_NAME;
             }
 
             InitializePhraseParameters();

@@ -141,7 +141,7 @@ namespace SYRANO.Objects
             modifiedDate_ = DateTime.Now;
 
             using (Stream stream = File.Open(
-                AppConstants.POOL_DIR + "\\" + fileName_ + ".tpl", FileMode.Create))
+                AppConstants.POOL_DIR + AppConstants.DIRECTORY_DELIMITER + fileName_ + "." + AppConstants.POOL_EXTENSION, FileMode.Create))
             {
                 BinaryFormatter serializer = new BinaryFormatter();
                 serializer.Serialize(stream, this);
@@ -173,7 +173,7 @@ namespace SYRANO.Objects
             {
                 if (!string.IsNullOrEmpty(fileName_))
                 {
-                    string fileName = AppConstants.POOL_DIR + "\\" + fileName_ + ".tpl";
+                    string fileName = AppConstants.POOL_DIR + AppConstants.DIRECTORY_DELIMITER + fileName_ + "." + AppConstants.POOL_EXTENSION;
                     if (File.Exists(fileName))
                     {
                         File.Delete(fileName);
@@ -269,14 +269,13 @@ namespace SYRANO.Objects
 
         private string GetUniqueFilename(string poolName)
         {
-            string shaString = string.Empty;
+            string hexString = string.Empty;
             foreach (char c in poolName)
             {
-                int i = (int)c;
-                shaString += String.Format("{0:x2}", Convert.ToUInt32(i.ToString()));
+                hexString += String.Format("{0:x2}", (int)c);
             }
 
-            return shaString;
+            return hexString;
         }
 
         private void InitializeTriadsFromNames()
