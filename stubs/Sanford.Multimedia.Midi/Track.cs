@@ -1,5 +1,5 @@
 // Stand-in for the Sanford MIDI toolkit (Sanford.Multimedia.Midi), which no registry here serves:
-// a track keeps its messages in tick order.
+// a track keeps its messages in tick order, with the notes that start at a tick last in it.
 using System.Collections.Generic;
 
 namespace Sanford.Multimedia.Midi
@@ -9,12 +9,20 @@ namespace Sanford.Multimedia.Midi
         private readonly List<MidiEvent> events_ = new List<MidiEvent>();
 
         /// <summary>
-        /// Inserts a message at a tick, after the messages already at that tick.
+        /// Inserts a message at a tick: a NoteOn after the messages already at that tick, any other
+        /// message before the NoteOns there, so that note ends, program changes and tempo come first.
         /// </summary>
         public void Insert(int position, IMidiMessage message)
         {
-            int index = events_.FindLastIndex(e => e.AbsoluteTicks <= position) + 1;
+            int index = events_.FindLastIndex(e => e.AbsoluteTicks < position
+                || (e.AbsoluteTicks == position && (IsNoteOn(message) || !IsNoteOn(e.Message)))) + 1;
             events_.Insert(index, new MidiEvent(position, message));
+        }
+
+        private static bool IsNoteOn(IMidiMessage message)
+        {
+            ChannelMessage channelMessage = message as ChannelMessage;
+            return channelMessage != null && channelMessage.Command == ChannelCommand.NoteOn;
         }
 
         internal IList<MidiEvent> Events

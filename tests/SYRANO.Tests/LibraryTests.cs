@@ -131,7 +131,7 @@ namespace SYRANO.Tests
 
                 Assert.InRange(clock.ElapsedMilliseconds, 400, 3000);
                 Assert.Equal(new[] {
-                    "MIDI NoteOn channel 0 note 60 velocity 100", "MIDI ProgramChange channel 0 program 2",
+                    "MIDI ProgramChange channel 0 program 2", "MIDI NoteOn channel 0 note 60 velocity 100",
                     "MIDI NoteOff channel 0 note 60 velocity 100", "MIDI NoteOn channel 0 note 67 velocity 100",
                     "MIDI NoteOn channel 0 note 71 velocity 100", "MIDI NoteOn channel 0 note 74 velocity 100",
                     "MIDI NoteOff channel 0 note 67 velocity 100", "MIDI NoteOff channel 0 note 71 velocity 100",
